@@ -3,7 +3,7 @@ using System;
 using System.IO;
 namespace CALDEFEN.FILE
 {
-    class ProcessFile
+    public class ProcessFile
     {
         public static byte[] ReadAllBytes(string PhysicalPath)
         {
