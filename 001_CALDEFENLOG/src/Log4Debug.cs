@@ -7,45 +7,42 @@ namespace CALDEFEN.LOG
         /// </summary>
         public static void ErrorLog(string messenge, string title = "")
         {
-            // NLog treats title as a format argument for messenge, not a separate field, so it
-            // appears only where messenge holds a placeholder such as {0}; the other level methods
-            // behave the same way.
-            logger.Error(messenge, title);
+            logger.WithProperty("title", title).Error(messenge);
         }
         /// <summary>
         /// 调试日志DEBUG
         /// </summary>
         public static void DebugLog(string messenge, string title = "")
         {
-            logger.Debug(messenge, title);
+            logger.WithProperty("title", title).Debug(messenge);
         }
         /// <summary>
         /// 跟踪日志TRACE
         /// </summary>
         public static void TraceLog(string messenge, string title = "")
         {
-            logger.Trace(messenge, title);
+            logger.WithProperty("title", title).Trace(messenge);
         }
         /// <summary>
         /// 信息日志INFO 
         /// </summary>
         public static void InfoLog(string messenge, string title = "")
         {
-            logger.Info(messenge, title);
+            logger.WithProperty("title", title).Info(messenge);
         }
         /// <summary>
         /// 警告日志WARN
         /// </summary>
         public static void WarnLog(string messenge, string title = "")
         {
-            logger.Warn(messenge, title);
+            logger.WithProperty("title", title).Warn(messenge);
         }
         /// <summary>
         /// 严重/致命日志FATAL
         /// </summary>
         public static void FatalLog(string messenge, string title = "")
         {
-            logger.Fatal(messenge, title);
+            logger.WithProperty("title", title).Fatal(messenge);
         }
 
         /// <summary>
