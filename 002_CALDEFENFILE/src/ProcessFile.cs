@@ -53,8 +53,8 @@ namespace CALDEFEN.FILE
                     Directory.CreateDirectory(tempLocalFolder);
                 }
                 string FilePath = tempLocalFolder + @"\" + DateTime.Now.ToString("ddMMyyyyHHmmssfff") + new Random().Next(1000, 99999).ToString();
-                FileStream fs = File.Create(FilePath, (int)item.Length);
-                BinaryReader br = new BinaryReader(item.OpenReadStream());
+                using FileStream fs = File.Create(FilePath, (int)item.Length);
+                using BinaryReader br = new BinaryReader(item.OpenReadStream());
                 byte[] bytes = br.ReadBytes((Int32)item.Length);
                 fs.Write(bytes, 0, bytes.Length);
                 fs.Close();
