@@ -34,8 +34,7 @@ namespace CALDEFEN.FILE
                         }
                     }
                 }
-                byte [] jman= File.ReadAllBytes(FilePath);
-                return jman;
+                return File.ReadAllBytes(FilePath);
 
             }
             finally
